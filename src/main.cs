@@ -124,7 +124,7 @@ namespace Cal9
 
 
 
-            String f = displayer.skin_pick+@"\S\";
+            String f = displayer.skin_pick+@"/S/";
             S.B0_p  		= 	zipload.read_zip(d, f+@"B0_p.jpg");
             S.B00_p 		=	zipload.read_zip(d, f+@"B00_p.jpg");
             S.B1_p 			=	zipload.read_zip(d, f+@"B1_p.jpg");
@@ -216,8 +216,8 @@ namespace Cal9
             Random rnd = new Random();
 
 
-            int r = rnd.Next(355);
-            String s = CURRENT_DIRECTORY+@"\quote.xml";
+            int r = rnd.Next(1, 355);
+            String s = CURRENT_DIRECTORY+@"/quote.xml";
 
             string data1="" , data2="";    
             displayer.ReadXML d = new displayer.ReadXML();

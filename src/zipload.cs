@@ -17,7 +17,7 @@ public class zipload
 public void upzip_all(string zipname,string filter)
 {
   Polar.Zip.ZipArchive za = new Polar.Zip.ZipArchive(zipname);
-  string destination_dir = System.Environment.CurrentDirectory + @"\temp";
+  string destination_dir = System.Environment.CurrentDirectory + @"/temp";
   try
   {
   za.ExtractFiles(destination_dir,
@@ -35,7 +35,7 @@ public void upzip_all(string zipname,string filter)
 public void upzip_sound(string zipname)
 {
   Polar.Zip.ZipArchive za = new Polar.Zip.ZipArchive(zipname);
-  string destination_dir = CURRENT_DIRECTORY + @"\temp";
+  string destination_dir = CURRENT_DIRECTORY + @"/temp";
   try
   {
   za.ExtractFiles(destination_dir,
@@ -52,7 +52,7 @@ public void upzip_sound(string zipname)
 // then deletes the extracted file.
 public MemoryStream read_zip(string zipname,string filename)
 {
-  filename="temp\\"+filename;
+  filename="temp/"+filename;
   FileStream fs = File.OpenRead(filename);
   long size = fs.Length;
   int intLength = (int)size;
@@ -65,7 +65,7 @@ public MemoryStream read_zip(string zipname,string filename)
   try
   {
 
-   File.Delete(CURRENT_DIRECTORY+@"\" + filename); // deletes temporary extracted file
+   File.Delete(CURRENT_DIRECTORY+@"/" + filename); // deletes temporary extracted file
   }
 
   catch (Exception ex)

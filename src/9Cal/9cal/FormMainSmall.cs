@@ -1909,7 +1909,7 @@ namespace Cal9
 			mnu_skin.MenuItems.Add(1,submnu1a);
 			int i=2;
 
-			foreach (string fname in System.IO.Directory.GetFiles(CurrPath + "\\skin") )
+			foreach (string fname in System.IO.Directory.GetFiles(CurrPath + "/skin") )
 			{
 				string temp=System.IO.Path.GetFileNameWithoutExtension(fname);
 				MenuItem submnu =new MenuItem(temp);
@@ -1957,7 +1957,7 @@ namespace Cal9
 			mnu_sound.MenuItems.Add(2,submnu4);
 
 			int j=3;
-			foreach (string fname in System.IO.Directory.GetFiles(CurrPath + "\\sound") )
+			foreach (string fname in System.IO.Directory.GetFiles(CurrPath + "/sound") )
 			{
 				string temp =System.IO.Path.GetFileNameWithoutExtension(fname);
 				MenuItem submnu =new MenuItem(temp);
@@ -2051,7 +2051,7 @@ namespace Cal9
 
 		private void GenMenuPic()
 		{
-			foreach (string fname in System.IO.Directory.GetFiles(CurrPath + "\\compact") )
+			foreach (string fname in System.IO.Directory.GetFiles(CurrPath + "/compact") )
 			{
 				string temp =System.IO.Path.GetFileNameWithoutExtension(fname);
 				if ((temp != "standard") && (System.IO.Path.GetExtension(fname)== ".zip" ))

@@ -132,6 +132,7 @@ namespace calculation
             switch (decimal_pnt)
             {
                 case 0:
+                    tmp += 1;
                     break;
                 case 1:
                     tmp += 0.1;
@@ -415,6 +416,7 @@ namespace calculation
             }
             else if (is_oper_normal(key))
             {
+                operand_after_equal = false;
                 if (oper.Equals("none"))
                 {
                     Prev.real_val = Curr.real_val;
@@ -558,6 +560,9 @@ namespace calculation
                         break;
                     case "div1x":
                         tmp.real_val = 1 / Curr.real_val;
+                        tmp.setdisp_fr_real();
+                        tmp.cutlength(ref tmp.disp_val);
+                        tmp.setreal_fr_disp();
                         break;
                     case "backsp":
                         Disp.disp_val = Disp.disp_val;
