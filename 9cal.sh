@@ -9,7 +9,7 @@ if [ -n "$missing" ]; then
 fi
 # The printer stand-in: cupsd with a cups-pdf queue as the default printer; prints land in ~/PDF.
 pgrep -x cupsd >/dev/null || cupsd
-sleep 1
+for i in $(seq 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
 lpstat -v PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
 lpadmin -d PDF
 # Mono would scale the windows to its own default font, moving the keys' hot areas off the skin picture.

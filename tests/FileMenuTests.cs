@@ -81,7 +81,7 @@ namespace Cal9.Tests
                 {
                     previewed = Ui.Get<string[]>(main.S, "lines");
                     preview.Close();
-                });
+                }, preview => Ui.Get<string[]>(main.S, "lines") != null);
                 Ui.Call(main.S, "mnuPaperPrint_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "", "7", "X 6", "= 42" }, previewed);
                 // What the preview's Print button does in .NET; Mono 6.8 leaves that button empty and the preview's

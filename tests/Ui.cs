@@ -101,9 +101,11 @@ namespace Cal9.Tests
             return timer;
         }
 
-        public static System.Windows.Forms.Timer When<T>(Action<T> steps) where T : Form
+        // ready: what the steps wait for on the form, for ten seconds at most.
+        public static System.Windows.Forms.Timer When<T>(Action<T> steps, Func<T, bool> ready = null) where T : Form
         {
-            return When(form => form is T, form => steps((T)form));
+            DateTime until = DateTime.Now.AddSeconds(10);
+            return When(form => form is T && (ready == null || ready((T)form) || DateTime.Now > until), form => steps((T)form));
         }
 
         // A message box: its text is handed to the steps, and it is closed.
