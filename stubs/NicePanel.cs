@@ -19,9 +19,16 @@ namespace PureComponents.NicePanel
 
     public class ContainerImage
     {
+        private Image image;
+        internal Control Owner;
+
         public ContentAlignment Alignment { get; set; }
         public ImageClipArt ClipArt { get; set; }
-        public Image Image { get; set; }
+        public Image Image
+        {
+            get { return image; }
+            set { image = value; if (Owner != null) Owner.Invalidate(true); }
+        }
         public ContainerImageSize Size { get; set; }
         public int Transparency { get; set; }
     }
@@ -80,7 +87,12 @@ namespace PureComponents.NicePanel
         public MouseMoveTarget MouseMoveTarget { get; set; }
         public bool OriginalFooterVisible { get; set; }
         public int OriginalHeight { get; set; }
-        public ContainerImage ContainerImage { get; set; } = new ContainerImage();
+        private ContainerImage containerImage = new ContainerImage();
+        public ContainerImage ContainerImage
+        {
+            get { return containerImage; }
+            set { containerImage = value; value.Owner = this; Invalidate(true); }
+        }
         public HeaderImage HeaderImage { get; set; } = new HeaderImage();
         public HeaderImage FooterImage { get; set; } = new HeaderImage();
         public string HeaderText { get; set; } = "";
