@@ -11,7 +11,7 @@ namespace Cal9.Tests
 {
     public class StyleMenuTests
     {
-        static string Path_(params string[] parts) { return Path.Combine(new[] { Ui.Folder }.Concat(parts).ToArray()); }
+        static string InFolder(params string[] parts) { return Path.Combine(new[] { Ui.Folder }.Concat(parts).ToArray()); }
 
         static byte[] Red()
         {
@@ -29,8 +29,8 @@ namespace Cal9.Tests
         static byte[] MakeSecondSkin()
         {
             byte[] red = Red();
-            using (ZipArchive standard = ZipFile.OpenRead(Path_("skin", "standard.zip")))
-            using (ZipArchive second = ZipFile.Open(Path_("skin", "second.zip"), ZipArchiveMode.Create))
+            using (ZipArchive standard = ZipFile.OpenRead(InFolder("skin", "standard.zip")))
+            using (ZipArchive second = ZipFile.Open(InFolder("skin", "second.zip"), ZipArchiveMode.Create))
                 foreach (ZipArchiveEntry entry in standard.Entries.Where(e => e.Name != ""))
                     using (Stream from = entry.Open())
                     using (Stream to = second.CreateEntry("second" + entry.FullName.Substring("standard".Length)).Open())
@@ -61,11 +61,11 @@ namespace Cal9.Tests
                 Choose("mnuSkinLoad_Click", "second");
                 Assert.Equal(red, main.S.B0_p.ToArray());
                 Assert.Equal(200, main.displayer._BackColorR);
-                Assert.Contains("\"skin_pick\" value=\"second\"", File.ReadAllText(Path_("skinpanel.xml")));
+                Assert.Contains("\"skin_pick\" value=\"second\"", File.ReadAllText(InFolder("skinpanel.xml")));
                 Choose("mnuSkinLoad_Click", "standard");
                 Assert.NotEqual(red, main.S.B0_p.ToArray());
                 Assert.Equal(0, main.displayer._BackColorR);
-                Assert.Contains("\"skin_pick\" value=\"standard\"", File.ReadAllText(Path_("skinpanel.xml")));
+                Assert.Contains("\"skin_pick\" value=\"standard\"", File.ReadAllText(InFolder("skinpanel.xml")));
             });
         }
 
@@ -100,8 +100,8 @@ namespace Cal9.Tests
                 Ui.Start();
                 string picked = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(picked);
-                File.Copy(Path_("skin", "standard.zip"), Path.Combine(picked, "blue.zip"));
-                File.Copy(Path_("sound", "standard.zip"), Path.Combine(picked, "chirp.zip"));
+                File.Copy(InFolder("skin", "standard.zip"), Path.Combine(picked, "blue.zip"));
+                File.Copy(InFolder("sound", "standard.zip"), Path.Combine(picked, "chirp.zip"));
                 foreach (string[] load in new[] { new[] { "mnu_skin_loadnew_Click", "blue.zip" }, new[] { "mnuSoundLoadNew_Click", "chirp.zip" } })
                 {
                     Ui.When<FormLoadFile>(form =>
@@ -111,8 +111,8 @@ namespace Cal9.Tests
                     });
                     Ui.Call(main.S, load[0], null, EventArgs.Empty);
                 }
-                Assert.True(File.Exists(Path_("skin", "blue.zip")));
-                Assert.True(File.Exists(Path_("sound", "chirp.zip")));
+                Assert.True(File.Exists(InFolder("skin", "blue.zip")));
+                Assert.True(File.Exists(InFolder("sound", "chirp.zip")));
                 Assert.Contains("blue", StyleMenu(0).Cast<MenuItem>().Select(item => item.Text));
                 Assert.Contains("chirp", StyleMenu(4).Cast<MenuItem>().Select(item => item.Text));
             });
@@ -125,7 +125,7 @@ namespace Cal9.Tests
             {
                 Ui.Start();
                 string message = null;
-                string[] skins = Directory.GetFiles(Path_("skin"));
+                string[] skins = Directory.GetFiles(InFolder("skin"));
                 Ui.When<FormLoadFile>(form =>
                 {
                     Ui.WhenMessage(text => message = text);
@@ -134,7 +134,7 @@ namespace Cal9.Tests
                 });
                 Ui.Call(main.S, "mnu_skin_loadnew_Click", null, EventArgs.Empty);
                 Assert.Contains("choose", message);
-                Assert.Equal(skins, Directory.GetFiles(Path_("skin")));
+                Assert.Equal(skins, Directory.GetFiles(InFolder("skin")));
             });
         }
     }

@@ -63,15 +63,15 @@ namespace Cal9.Tests
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        // Runs Main as the program starts: evaluate and Next on the welcome window, then the steps on the
-        // calculator, which File > Exit then closes. Once is enough for the tests that only need it started.
-        public static void Start(Action<FormMainSmall> steps = null)
+        // Runs Main once as the program starts: evaluate and Next on the welcome window, then File > Exit
+        // on the calculator, which stays loaded for the tests that only need it started.
+        public static void Start()
         {
-            if (started && steps == null)
+            if (started)
                 return;
             File.Delete(Evaluation);
             When<FormWelcome>(welcome => Click(welcome, "but_next"));
-            When<FormMainSmall>(calculator => { try { if (steps != null) steps(calculator); } finally { Call(calculator, "mnuExit_Click", null, EventArgs.Empty); } });
+            When<FormMainSmall>(calculator => Call(calculator, "mnuExit_Click", null, EventArgs.Empty));
             Main();
             started = true;
         }
