@@ -104,6 +104,7 @@ namespace Cal9
             else   // was not licensed so display Welcome form
             {
                 f.ShowDialog();  
+                f.Dispose();
                 if(!f.Exit)     // from it can start productr too.
                 {
                     S.ShowDialog();

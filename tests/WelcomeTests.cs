@@ -24,8 +24,11 @@ namespace Cal9.Tests
             Ui.Run(() =>
             {
                 bool exit = false;
-                Assert.False(Start(welcome => { Ui.Click(welcome, "bu_cancel"); exit = welcome.Exit; }));
+                FormWelcome shown = null;
+                Assert.False(Start(welcome => { shown = welcome; Ui.Click(welcome, "bu_cancel"); exit = welcome.Exit; }));
                 Assert.True(exit);
+                // Left undisposed, Mono finalizes its controls after the X11 driver has gone and 9Cal ends with 255.
+                Assert.True(shown.IsDisposed);
             });
         }
 
