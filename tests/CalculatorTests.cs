@@ -32,6 +32,14 @@ namespace Cal9.Tests
                 Assert.Equal("42", Calculator.Display());
                 Calculator.Key(Keys.Delete, Keys.D1, Keys.OemPeriod, Keys.Decimal, Keys.D5, Keys.Add, Keys.D1, Keys.Return);
                 Assert.Equal("2.5", Calculator.Display());
+                // Straight after =: an operator goes on from the result, a number then = repeats the last
+                // operation, and a number then an operator starts a new calculation.
+                Calculator.Key(Keys.X, Keys.D4, Keys.Return);
+                Assert.Equal("10", Calculator.Display());
+                Calculator.Key(Keys.D7, Keys.Return);
+                Assert.Equal("28", Calculator.Display());
+                Calculator.Key(Keys.D7, Keys.X, Keys.D6, Keys.Return);
+                Assert.Equal("42", Calculator.Display());
             });
         }
 
@@ -47,6 +55,9 @@ namespace Cal9.Tests
                 Assert.Equal("-1,234.5", Calculator.Display());
                 Calculator.Mouse("Bc", "B1", "Bdivide", "B0", "Bequal");
                 Assert.Equal("E", Calculator.Display());
+                Calculator.Key(Keys.D1, Keys.Divide, Keys.D1, Keys.D0, Keys.D0, Keys.D0, Keys.D0, Keys.D0, Keys.Return);
+                Assert.Equal("1E-05", main.cal.Disp.disp_val);
+                Assert.EndsWith("E05", Calculator.Display());
             });
         }
 

@@ -45,8 +45,8 @@ namespace Cal9.Tests
             {
                 Calculator.Fresh();
                 Ui.Call(main.S, "mnuPaperClear_Click", null, EventArgs.Empty);
-                Calculator.Mouse("B1", "B2", "Bplus", "B3", "Bequal", "Bc", "B5", "Bminus", "B8", "Bequal");
-                Assert.Equal(new[] { "12", "+ 3", "= 15", "", "", "5", "- 8", "= -3" }, Tape.Lines.Skip(1).ToArray());
+                Calculator.Mouse("B1", "B2", "Bplus", "B3", "Bequal", "Bc", "B5", "Bminus", "B8", "Bequal", "B7", "Bmultiply", "B6", "Bequal");
+                Assert.Equal(new[] { "12", "+ 3", "= 15", "", "", "5", "- 8", "= -3", "7", "X 6", "= 42" }, Tape.Lines.Skip(1).ToArray());
                 Assert.Equal(Color.Black, ColourOf("+ 3"));
                 Assert.Equal(Color.Blue, ColourOf("= 15"));
                 Assert.Equal(Color.Red, ColourOf("= -3"));

@@ -2487,7 +2487,7 @@ namespace Cal9
 		}
 		public void assign_pt()
 		{
-			main.cal.pt_oper_last=main.cal.oper;
+			main.cal.pt_oper_last=(main.cal.operand_after_equal && main.cal.is_oper_normal(main.cal.key)) ? "none" : main.cal.oper;
 			if(main.cal.key_last == "equal")
 				main.cal.pt_val=main.cal.Curr.disp_val;
 			else

@@ -416,6 +416,7 @@ namespace calculation
             }
             else if (is_oper_normal(key))
             {
+                if (operand_after_equal) oper = "none";
                 operand_after_equal = false;
                 if (oper.Equals("none"))
                 {
