@@ -108,6 +108,8 @@ namespace Cal9.Tests
                 Calculator.Places(30);
                 Calculator.Mouse("B2", "Bdivide", "B3", "Bequal");
                 Assert.Equal("0.67", Calculator.Display());
+                Calculator.Mouse("Bc", "B2", "Binvert", "Bdivide", "B3", "Bequal");
+                Assert.Equal("-0.67", Calculator.Display());
                 Calculator.Mouse("Bdn", "Bc", "B2", "Bdivide", "B3", "Bequal");
                 Assert.Equal("0.66", Calculator.Display());
                 Calculator.Mouse("Bup", "Bc", "B1", "Bdivide", "B3", "Bequal");

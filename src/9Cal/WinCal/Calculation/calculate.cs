@@ -113,7 +113,7 @@ namespace calculation
                                 break;                
                         }
                         tmp = cal_val.ToString();
-                        tmp = tmp.Substring(0, tmp1 + decimal_pnt + 1);
+                        tmp = tmp.Substring(0, tmp.IndexOf(".",0) + decimal_pnt + 1);
                     }
                 }
                 else if (add_2_pnt)
@@ -121,14 +121,14 @@ namespace calculation
                 }
             }
             
-            setdisp_fr_cal();
-            
             cal_val = Convert.ToDouble(tmp);            
+            
+            setdisp_fr_cal();
             real_val = cal_val;            
         }
         private double add_up(double cal_val,int decimal_pnt)
         {
-            double tmp = cal_val;
+            double tmp = Math.Abs(cal_val);
             switch (decimal_pnt)
             {
                 case 0:
@@ -146,7 +146,7 @@ namespace calculation
                 default:
                     break;
             }
-            return tmp;
+            return cal_val < 0 ? -tmp : tmp;
         }
         
         private void disp_from(double tmp_val)
@@ -215,7 +215,7 @@ namespace calculation
                                 break;
                         }
                         tmp_str = cal_val.ToString();
-                        tmp_str = tmp_str.Substring(0, point + calculate.constants.decimal_pnt + 1);
+                        tmp_str = tmp_str.Substring(0, tmp_str.IndexOf(".", 0) + calculate.constants.decimal_pnt + 1);
                     }
                     else
                     {
@@ -568,7 +568,7 @@ namespace calculation
                     case "backsp":
                         Disp.disp_val = Disp.disp_val;
                         str = Disp.disp_val;
-                        if (str.Length == 1)
+                        if (str.TrimStart('-').Length <= 1)
                             str = "0";
                         else
                             str = str.Substring(0, str.Length - 1);
