@@ -142,12 +142,12 @@ namespace Cal9
             S.Bmc_p 		= 	zipload.read_zip(d, f+@"Bmc_p.jpg");
             S.Bmr_p 		= 	zipload.read_zip(d, f+@"Bmr_p.jpg");
             S.Bmplus_p 		= 	zipload.read_zip(d, f+@"Bmplus_p.jpg");
-            S.Bmminus_p 	= 	zipload.read_zip(d, f+@"Bminus_p.jpg");
+            S.Bmminus_p 	= 	zipload.read_zip(d, f+@"Bmminus_p.jpg");
 				
             S.Bc_p 			=	zipload.read_zip(d, f+@"Bc_p.jpg");
             S.Bce_p 		= 	zipload.read_zip(d, f+@"Bce_p.jpg");
             S.Bplus_p 		= 	zipload.read_zip(d, f+@"Bplus_p.jpg");
-            S.Bminus_p 		= 	zipload.read_zip(d, f+@"Bmminus_p.jpg");
+            S.Bminus_p 		= 	zipload.read_zip(d, f+@"Bminus_p.jpg");
             S.Bmultiply_p 	= 	zipload.read_zip(d, f+@"Bmultiply_p.jpg");
             S.Bdivide_p 	= 	zipload.read_zip(d, f+@"Bdivide_p.jpg");
             S.Bequal_p 		= 	zipload.read_zip(d, f+@"Bequal_p.jpg");
@@ -277,6 +277,7 @@ namespace displayer
                 catch(Exception)
                 {
                 }
+                reader.Close();
             }
 
             public string  readXMLskin(string fileName,string name)
@@ -311,6 +312,7 @@ namespace displayer
 
                     MessageBox.Show(ex.ToString());
                 }
+                reader.Close();
             
 
                 return(t);

@@ -71,6 +71,7 @@ public MemoryStream read_zip(string zipname,string filename)
   catch (Exception ex)
   {
   }
+  ms.Position = 0;
   return ms;
 }
 

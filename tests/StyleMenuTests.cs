@@ -25,7 +25,7 @@ namespace Cal9.Tests
             }
         }
 
-        // skin/second.zip: the standard skin's files under second/, with a red B0 and other colours.
+        // skin/second.zip: the standard skin's files under second/, with a red B0 and minus and other colours.
         static byte[] MakeSecondSkin()
         {
             byte[] red = Red();
@@ -35,7 +35,7 @@ namespace Cal9.Tests
                     using (Stream from = entry.Open())
                     using (Stream to = second.CreateEntry("second" + entry.FullName.Substring("standard".Length)).Open())
                     {
-                        if (entry.Name == "B0_p.jpg")
+                        if (entry.Name == "B0_p.jpg" || entry.Name == "Bminus_p.jpg")
                             to.Write(red, 0, red.Length);
                         else if (entry.Name == "skinpanel.xml")
                             using (StreamWriter xml = new StreamWriter(to))
@@ -59,7 +59,9 @@ namespace Cal9.Tests
                 Ui.Start();
                 byte[] red = MakeSecondSkin();
                 Choose("mnuSkinLoad_Click", "second");
-                Assert.Equal(red, main.S.B0_p.ToArray());
+                Assert.Equal(red, new BinaryReader(main.S.B0_p).ReadBytes(red.Length + 1));
+                Assert.Equal(red, main.S.Bminus_p.ToArray());
+                Assert.NotEqual(red, main.S.Bmminus_p.ToArray());
                 Assert.Equal(200, main.displayer._BackColorR);
                 Assert.Contains("\"skin_pick\" value=\"second\"", File.ReadAllText(InFolder("skinpanel.xml")));
                 Choose("mnuSkinLoad_Click", "standard");
