@@ -104,7 +104,8 @@ namespace Cal9.Tests
                 Directory.CreateDirectory(picked);
                 File.Copy(InFolder("skin", "standard.zip"), Path.Combine(picked, "blue.zip"));
                 File.Copy(InFolder("sound", "standard.zip"), Path.Combine(picked, "chirp.zip"));
-                foreach (string[] load in new[] { new[] { "mnu_skin_loadnew_Click", "blue.zip" }, new[] { "mnuSoundLoadNew_Click", "chirp.zip" } })
+                // the third: a skin already in skin/, which stays as it is
+                foreach (string[] load in new[] { new[] { "mnu_skin_loadnew_Click", "blue.zip" }, new[] { "mnuSoundLoadNew_Click", "chirp.zip" }, new[] { "mnu_skin_loadnew_Click", InFolder("skin", "standard.zip") } })
                 {
                     Ui.When<FormLoadFile>(form =>
                     {
@@ -115,6 +116,7 @@ namespace Cal9.Tests
                 }
                 Assert.True(File.Exists(InFolder("skin", "blue.zip")));
                 Assert.True(File.Exists(InFolder("sound", "chirp.zip")));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "skin", "standard.zip")), File.ReadAllBytes(InFolder("skin", "standard.zip")));
                 Assert.Contains("blue", StyleMenu(0).Cast<MenuItem>().Select(item => item.Text));
                 Assert.Contains("chirp", StyleMenu(4).Cast<MenuItem>().Select(item => item.Text));
             });

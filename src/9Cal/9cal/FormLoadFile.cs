@@ -112,7 +112,11 @@ namespace Cal9
 				MessageBox.Show("Please choose a .zip file to load.");
 				return;
 			}
-			File.Copy(txt_file.Text, kind + "/" + Path.GetFileName(txt_file.Text), true);
+			string folder = main.CURRENT_DIRECTORY + "/" + kind;
+			string target = folder + "/" + Path.GetFileName(txt_file.Text);
+			Directory.CreateDirectory(folder);
+			if (Path.GetFullPath(txt_file.Text) != Path.GetFullPath(target))	// a file already in the folder stays as it is
+				File.Copy(txt_file.Text, target, true);
 			this.DialogResult = DialogResult.OK;
 		}
 	}

@@ -1644,12 +1644,14 @@ namespace Cal9
 			string filepath = main.CURRENT_DIRECTORY+"/digit/d"+d_number+".gif";
 			theimage = System.Drawing.Image.FromFile(filepath);
 			g.DrawImage(theimage, disp_pos.stX+position*(disp_pos.stWidth+disp_pos.stBreak), disp_pos.stY, disp_pos.stWidth, disp_pos.stHeight);
+			theimage.Dispose();
 		}
 		private void disp_infinity (ref System.Drawing.Graphics g,int position)
 		{
 			string filepath = main.CURRENT_DIRECTORY+"/digit/de.gif";
 			theimage = System.Drawing.Image.FromFile(filepath);
 			g.DrawImage(theimage, disp_pos.stX+position*(disp_pos.stWidth+disp_pos.stBreak), disp_pos.stY, disp_pos.stWidth, disp_pos.stHeight);
+			theimage.Dispose();
 		}
 
 
@@ -1658,6 +1660,7 @@ namespace Cal9
 			string filepath = main.CURRENT_DIRECTORY+"/digit/m.gif";
 			theimage = System.Drawing.Image.FromFile(filepath);
 			g.DrawImage(theimage,  disp_pos.stX-disp_pos.stMwidth, disp_pos.stY, disp_pos.stMwidth, disp_pos.stMheight);
+			theimage.Dispose();
 		}
 		private void disp_point (ref System.Drawing.Graphics g, string d_point,int position)
 		{
@@ -1666,18 +1669,21 @@ namespace Cal9
 				string filepath = main.CURRENT_DIRECTORY+"/digit/ddot.gif";
 				theimage = System.Drawing.Image.FromFile(filepath);
 				g.DrawImage(theimage, disp_pos.stX+position*(disp_pos.stWidth+disp_pos.stBreak)+disp_pos.stWidth, disp_pos.stY, disp_pos.stBreak, disp_pos.stHeight);
+				theimage.Dispose();
 			}
 			else if (d_point=="-")
 			{
 				string filepath = main.CURRENT_DIRECTORY+"/digit/dminus.gif";
 				theimage = System.Drawing.Image.FromFile(filepath);
 				g.DrawImage(theimage, disp_pos.stX+position*(disp_pos.stWidth+disp_pos.stBreak), disp_pos.stY, disp_pos.stWidth, disp_pos.stHeight);
+				theimage.Dispose();
 			}
 			else if (d_point==",")
 			{
 				string filepath = main.CURRENT_DIRECTORY+"/digit/dh.gif";
 				theimage = System.Drawing.Image.FromFile(filepath);
 				g.DrawImage(theimage, disp_pos.stX+position*(disp_pos.stWidth+disp_pos.stBreak)+disp_pos.stWidth, disp_pos.stY, disp_pos.stBreak, disp_pos.stHeight);
+				theimage.Dispose();
 			}
 		}
 		private void basic_background (ref System.Drawing.Graphics g)
@@ -1685,10 +1691,12 @@ namespace Cal9
 			//background panel
 			theimage = System.Drawing.Image.FromFile(main.CURRENT_DIRECTORY+"/temp/"+main.displayer.skin_pick+"/S/bg.jpg");
 			g.DrawImage(theimage, 0, 0, 229, 49) ;
+			theimage.Dispose();
 			//digit background
 			theimage = System.Drawing.Image.FromFile(main.CURRENT_DIRECTORY+"/digit/dbg.gif");
 			for (int n =0;n<12;n++)
 			    g.DrawImage(theimage, disp_pos.stX+n*(disp_pos.stWidth+disp_pos.stBreak), disp_pos.stY, disp_pos.stWidth, disp_pos.stHeight);
+			theimage.Dispose();
 			
 		}
 
@@ -1745,6 +1753,7 @@ namespace Cal9
 					{
 						digit_picname=main.CURRENT_DIRECTORY+"/digit/d"+disp_trun[n-1]+".gif";
 						theimage=System.Drawing.Image.FromFile(digit_picname);
+						theimage.Dispose();
 						disp_number(ref gfx_buffer,disp_trun[n-1],11-disp_trun.Length+n);
 					}
 		
@@ -1777,14 +1786,17 @@ namespace Cal9
 				}
 			xi++;
 			g.DrawImage(image_buffer, 0, 0, 229, 49) ;
+			if (this.display_panel.BackgroundImage != null) this.display_panel.BackgroundImage.Dispose();
 			this.display_panel.BackgroundImage = image_buffer ;
 			gfx_buffer.Dispose() ;
 			main.cal.redraw_disp_panel=false;
 			}
 			else
 			{
+				gfx_buffer.Dispose();
 				gfx_buffer = g ;
 				g.DrawImage(image_buffer, 0, 0, 229, 49) ;
+				image_buffer.Dispose();
 			}
 		}
 
@@ -1831,17 +1843,25 @@ namespace Cal9
 					{
 						digit_picname = "digit/d" + disp_trun[n-1] + ".gif";
 						theimage=System.Drawing.Image.FromFile(digit_picname);
+						theimage.Dispose();
 						disp_number(ref gfx_buffer,disp_trun[n-1],11-disp_trun.Length+n);
 					}
 		
 					if (pt_pos!=-1)
-						disp_point(ref gfx_buffer,".",11-disp_trun.Length+pt_pos);
+						if (minus_pos==-1)
+							disp_point(ref gfx_buffer,".",11-disp_trun.Length+pt_pos);
+						else
+							disp_point(ref gfx_buffer,".",11-disp_trun.Length+pt_pos-1);
 					if (minus_pos!=-1)
 						disp_point(ref gfx_buffer,"-",11-disp_trun.Length);
 					if (pt_pos==-1)
 						digit_rw=0;
 					else
+					{
 						digit_rw=disp_trun.Length-pt_pos;
+						if (minus_pos!=-1)
+							++digit_rw;
+					}
 					int num_comma =disp_trun.Length-digit_rw;
 
 					for (int n=1;n<num_comma;n++)
@@ -1852,15 +1872,19 @@ namespace Cal9
 				}
 				xi++;
 				g.DrawImage(image_buffer, 0, 0, 229, 49) ;
+				if (this.display_panel.BackgroundImage != null) this.display_panel.BackgroundImage.Dispose();
 				this.display_panel.BackgroundImage = image_buffer;
 				gfx_buffer.Dispose() ;
 				main.cal.redraw_disp_panel=false;
 			}
 			else
 			{
+				gfx_buffer.Dispose();
+				image_buffer.Dispose();
 				gfx_buffer = g ;
 				g=gfx_buffer;
 			}
+			g.Dispose();
 		}
 
 
@@ -1873,6 +1897,7 @@ namespace Cal9
 		{
 			FormHelp formhelp=new FormHelp();
 			formhelp.ShowDialog();
+			formhelp.Dispose();
 		}
 
 		private void mnuAbout_Click(object sender, System.EventArgs e)
@@ -2551,9 +2576,12 @@ namespace Cal9
 				{
 					// ...there are more pages to be printed.
 					e.HasMorePages = true ;
+					foreBrush.Dispose();
 					return; 
 				}
 			}
+
+			foreBrush.Dispose();
 
 			// Reset for a new print job.			
 			linesPrinted = 0;

@@ -256,7 +256,7 @@ namespace Cal9.Forms
 
         ~FormWelcome()
         {
-           Dispose(true);
+           Dispose(false);
         }
 
         public new void Dispose()
