@@ -125,7 +125,7 @@ namespace Cal9
 
 		private int i = 2;
 
-		public int xi = 0;
+		public int redraw_count = 0;
 
 		private System.Drawing.Color ppt_color_normal = System.Drawing.Color.Black;
 		private System.Drawing.Color ppt_color_minus = System.Drawing.Color.Red;
@@ -1116,7 +1116,7 @@ namespace Cal9
 			assign_pt();
 			main.cal.action(main.cal.key,ref main.cal.Curr,ref main.cal.Prev,ref main.cal.oper,ref main.cal.key_last, ref main.cal.Rest);
 			disp_numbers(main.cal.Rest.disp_val) ; 
-			papertape1("equal");
+			papertape_act("equal");
 			displayer.sound.Play(main.sound.memsound,displayer.PlaySoundFlags.SND_ASYNC|displayer.PlaySoundFlags.SND_NODEFAULT|displayer.PlaySoundFlags.SND_FILENAME);
 		}
 
@@ -1146,7 +1146,7 @@ namespace Cal9
 			if ((main.cal.Rest.disp_val != main.cal.Disp.disp_val)&&(main.cal.Disp.disp_val != ""))
 				main.cal.Rest.disp_val=main.cal.Disp.disp_val ;
 			disp_numbers (main.cal.Rest.disp_val) ;		
-			papertape1("plus");
+			papertape_act("plus");
 		}
 
 		private void Bminus_Click(object sender, System.EventArgs e)
@@ -1170,7 +1170,7 @@ namespace Cal9
 				 main.cal.Rest.disp_val=main.cal.Disp.disp_val;
 			disp_numbers(main.cal.Rest.disp_val); 
 
-			papertape1("minus");
+			papertape_act("minus");
 
 		}
 
@@ -1183,7 +1183,7 @@ namespace Cal9
 			if ((main.cal.Rest.disp_val != main.cal.Disp.disp_val)&&(main.cal.Disp.disp_val != ""))
 				main.cal.Rest.disp_val=main.cal.Disp.disp_val ;
 			disp_numbers(main.cal.Rest.disp_val) ; 
-			papertape1("multiply"); 
+			papertape_act("multiply"); 
 		}
 
 		private void Bdivide_Click(object sender, System.EventArgs e)
@@ -1195,7 +1195,7 @@ namespace Cal9
 			if ((main.cal.Rest.disp_val != main.cal.Disp.disp_val)&&(main.cal.Disp.disp_val != ""))
 				main.cal.Rest.disp_val=main.cal.Disp.disp_val ;
 			disp_numbers(main.cal.Rest.disp_val) ; 
-			papertape1("divide");
+			papertape_act("divide");
 		}
 
 		private void Bpercent_Click(object sender, System.EventArgs e)
@@ -1205,7 +1205,7 @@ namespace Cal9
 			main.cal.action(main.cal.key,ref main.cal.Curr,ref main.cal.Prev,ref main.cal.oper,ref main.cal.key_last, ref main.cal.Rest);
 			main.cal.Rest.setdisp_fr_real ();
 			disp_numbers(main.cal.Rest.disp_val) ;
-			papertape1("percent");
+			papertape_act("percent");
 		}
 
 		private void Bdiv1x_Click(object sender, System.EventArgs e)
@@ -1214,7 +1214,7 @@ namespace Cal9
 			assign_pt();
 			main.cal.action(main.cal.key,ref main.cal.Curr,ref main.cal.Prev,ref main.cal.oper,ref main.cal.key_last, ref main.cal.Rest);
 			disp_numbers(main.cal.Curr.disp_val) ;
-			papertape1("div1x");
+			papertape_act("div1x");
 
 		}
 
@@ -1224,7 +1224,7 @@ namespace Cal9
 			assign_pt();
 			main.cal.action(main.cal.key,ref main.cal.Curr,ref main.cal.Prev,ref main.cal.oper,ref main.cal.key_last, ref main.cal.Rest);
 			disp_numbers(main.cal.Curr.disp_val) ;
-			papertape1("power2"); 
+			papertape_act("power2"); 
 		}
 
 		private void Binvert_Click(object sender, System.EventArgs e)
@@ -1233,7 +1233,7 @@ namespace Cal9
 			assign_pt();
 			main.cal.action(main.cal.key,ref main.cal.Curr,ref main.cal.Prev,ref main.cal.oper,ref main.cal.key_last, ref main.cal.Rest);
 			disp_numbers(main.cal.Curr.disp_val) ;
-			papertape1("invert"); 
+			papertape_act("invert"); 
 		}
 
 		private void Bsqrt_Click(object sender, System.EventArgs e)
@@ -1242,7 +1242,7 @@ namespace Cal9
 			assign_pt();
 			main.cal.action(main.cal.key,ref main.cal.Curr,ref main.cal.Prev,ref main.cal.oper,ref main.cal.key_last, ref main.cal.Rest);
 			disp_numbers(main.cal.Curr.disp_val) ;
-			papertape1("sqrt"); 
+			papertape_act("sqrt"); 
 		}
 
 		private void Bbacksp_Click(object sender, System.EventArgs e)
@@ -1784,7 +1784,7 @@ namespace Cal9
 					if (main.cal.Mem.real_val != 0)
 						disp_m(ref gfx_buffer);
 				}
-			xi++;
+			redraw_count++;
 			g.DrawImage(image_buffer, 0, 0, 229, 49) ;
 			if (this.display_panel.BackgroundImage != null) this.display_panel.BackgroundImage.Dispose();
 			this.display_panel.BackgroundImage = image_buffer ;
@@ -1870,7 +1870,7 @@ namespace Cal9
 					if (main.cal.Mem.real_val != 0)
 						disp_m(ref gfx_buffer);
 				}
-				xi++;
+				redraw_count++;
 				g.DrawImage(image_buffer, 0, 0, 229, 49) ;
 				if (this.display_panel.BackgroundImage != null) this.display_panel.BackgroundImage.Dispose();
 				this.display_panel.BackgroundImage = image_buffer;
@@ -2028,7 +2028,7 @@ namespace Cal9
 
 			string open_folder=main.displayer.skin_pick;			// for Zip
 
-			main.zipload.upzip_all   (fileInput,open_folder);
+			main.zipload.unzip_all   (fileInput,open_folder);
 
 
 			main.displayer.getXML(path2Xml);
@@ -2108,14 +2108,14 @@ namespace Cal9
 		{
 
 			main.displayer.sound_pick ="standard";
-			main.zipload.upzip_sound ("sound/"+main.displayer.sound_pick+".zip");
+			main.zipload.unzip_sound ("sound/"+main.displayer.sound_pick+".zip");
 			main.sound.memsound="temp/"+main.displayer.sound_pick+".wav";
 		}
 		private void mnuSoundOff_Click(object sender, System.EventArgs e)
 		{
 			main.displayer.sound_pick="off";
 
-			main.zipload.upzip_sound ("sound/"+main.displayer.sound_pick+".zip");
+			main.zipload.unzip_sound ("sound/"+main.displayer.sound_pick+".zip");
 			main.sound.memsound="temp/"+main.displayer.sound_pick+".wav";
 		}
 
@@ -2131,7 +2131,7 @@ namespace Cal9
 		private void mnuSoundLoad_Click(object sender, System.EventArgs e)
 		{
 			main.displayer.sound_pick=((MenuItem)sender).Text;
-			main.zipload.upzip_sound ("sound/"+main.displayer.sound_pick+".zip");
+			main.zipload.unzip_sound ("sound/"+main.displayer.sound_pick+".zip");
 			main.sound.memsound="temp/"+main.displayer.sound_pick+".wav";
 		}
 		
@@ -2440,13 +2440,13 @@ namespace Cal9
 		}
 		private void Papertape(string str,string symbol,string type)
 		{
-			int pt_brginPos=this.paper_tape.SelectionStart ;
-			int pt_brginLen=this.paper_tape.SelectionLength ;
-			System.Drawing.Color pt_brginClr=this.paper_tape.SelectionColor ;
+			int pt_beginPos=this.paper_tape.SelectionStart ;
+			int pt_beginLen=this.paper_tape.SelectionLength ;
+			System.Drawing.Color pt_beginClr=this.paper_tape.SelectionColor ;
 			int pt_lineBreakPos=this.paper_tape.Text.Length ;
-			bool minutstamp=false;
+			bool negative=false;
 			if (str.IndexOf("-",0) != -1)
-				minutstamp=true;
+				negative=true;
 			str=add_comma(str);
 			switch (symbol)
 			{
@@ -2499,7 +2499,7 @@ namespace Cal9
 					break ;
 				case "result":
 					this.paper_tape.SelectionColor =this.ppt_color_result;
-					if (minutstamp) 
+					if (negative) 
 						this.paper_tape.SelectionColor =this.ppt_color_minus;
 					this.paper_tape.SelectionFont =paper_tape.Font =drawFont1;
 					break ;
@@ -2519,7 +2519,7 @@ namespace Cal9
 				main.cal.pt_val=main.cal.Disp.disp_val;
 		}
 
-		public void papertape1(string act)
+		public void papertape_act(string act)
 		{
 			
 			main.cal.Tmp_Curr.disp_val  = main.cal.pt_val;

@@ -55,7 +55,7 @@ namespace Cal9
         [STAThread]
         static void Main() 
         {
-            main.zipload.upzip_sound(CURRENT_DIRECTORY+"/sound/"+displayer.sound_pick+".zip");
+            main.zipload.unzip_sound(CURRENT_DIRECTORY+"/sound/"+displayer.sound_pick+".zip");
             sound.memsound = CURRENT_DIRECTORY+"/temp/"+displayer.sound_pick+".wav";
 
             string []xmlSKIN= new string [33]{   "B0","B00","B1","B2","B3","B4","B5","B6","B7","B8","B9","Bpercent",
@@ -65,7 +65,7 @@ namespace Cal9
                                      };
 
             // load default SKIN
-            main.zipload.upzip_all(CURRENT_DIRECTORY+"/skin/"+displayer.skin_pick+".zip",displayer.skin_pick);
+            main.zipload.unzip_all(CURRENT_DIRECTORY+"/skin/"+displayer.skin_pick+".zip",displayer.skin_pick);
             String xml = displayer.skin_pick+@"/skinpanel.xml";		
 
             displayer.getXML(xml);  // get all form position of button hott area

@@ -14,7 +14,7 @@ public class zipload
 	{
 	}
 // Unzips "all" files of a given type
-public void upzip_all(string zipname,string filter)
+public void unzip_all(string zipname,string filter)
 {
   Polar.Zip.ZipArchive za = new Polar.Zip.ZipArchive(zipname);
   string destination_dir = System.Environment.CurrentDirectory + @"/temp";
@@ -32,7 +32,7 @@ public void upzip_all(string zipname,string filter)
 }
 
 // Same a above, except only gets the sound files
-public void upzip_sound(string zipname)
+public void unzip_sound(string zipname)
 {
   Polar.Zip.ZipArchive za = new Polar.Zip.ZipArchive(zipname);
   string destination_dir = CURRENT_DIRECTORY + @"/temp";
@@ -56,10 +56,10 @@ public MemoryStream read_zip(string zipname,string filename)
   FileStream fs = File.OpenRead(filename);
   long size = fs.Length;
   int intLength = (int)size;
-  Byte[] ree = new byte[intLength];
-  fs.Read(ree,0,intLength);
+  Byte[] buffer = new byte[intLength];
+  fs.Read(buffer,0,intLength);
   MemoryStream ms = new MemoryStream();
-  ms.Write(ree,0,intLength);
+  ms.Write(buffer,0,intLength);
   fs.Close();
 
   try
