@@ -1748,12 +1748,8 @@ namespace Cal9
 						disp_trun=disp_trun.Remove(pos,1);
 						minus_pos=pos;
 					}
-					string digit_picname;
 					for (int n =disp_trun.Length ;n>0;n--)
 					{
-						digit_picname=main.CURRENT_DIRECTORY+"/digit/d"+disp_trun[n-1]+".gif";
-						theimage=System.Drawing.Image.FromFile(digit_picname);
-						theimage.Dispose();
 						disp_number(ref gfx_buffer,disp_trun[n-1],11-disp_trun.Length+n);
 					}
 		
@@ -1794,7 +1790,6 @@ namespace Cal9
 			else
 			{
 				gfx_buffer.Dispose();
-				gfx_buffer = g ;
 				g.DrawImage(image_buffer, 0, 0, 229, 49) ;
 				image_buffer.Dispose();
 			}
@@ -1806,8 +1801,7 @@ namespace Cal9
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{
 
-			System.Drawing.Graphics g=e.Graphics;
-			g = display_panel.CreateGraphics() ;
+			System.Drawing.Graphics g = display_panel.CreateGraphics() ;
 			System.Drawing.Image image_buffer = new Bitmap(229, 49);
 			System.Drawing.Graphics gfx_buffer = Graphics.FromImage(image_buffer);
 
@@ -1838,12 +1832,8 @@ namespace Cal9
 						disp_trun=disp_trun.Remove(pos,1);
 						minus_pos=pos;
 					}
-					string digit_picname;
 					for (int n =disp_trun.Length ;n>0;n--)
 					{
-						digit_picname = "digit/d" + disp_trun[n-1] + ".gif";
-						theimage=System.Drawing.Image.FromFile(digit_picname);
-						theimage.Dispose();
 						disp_number(ref gfx_buffer,disp_trun[n-1],11-disp_trun.Length+n);
 					}
 		
@@ -1881,8 +1871,6 @@ namespace Cal9
 			{
 				gfx_buffer.Dispose();
 				image_buffer.Dispose();
-				gfx_buffer = g ;
-				g=gfx_buffer;
 			}
 			g.Dispose();
 		}
@@ -2011,10 +1999,8 @@ namespace Cal9
 
 		private void mnu_skin_loadnew_Click(object sender, System.EventArgs e)
 		{
-			DialogResult result1;
 			FormLoadFile formloadfile=new FormLoadFile("skin");
-			result1=formloadfile.ShowDialog();
-			if (result1==DialogResult.OK )
+			if (formloadfile.ShowDialog()==DialogResult.OK )
 				GenMenuStyleNew();
 		}
 
@@ -2121,10 +2107,8 @@ namespace Cal9
 
 		private void mnuSoundLoadNew_Click(object sender, System.EventArgs e)
 		{
-			DialogResult result1;
 			FormLoadFile formloadfile=new FormLoadFile("sound");
-			result1=formloadfile.ShowDialog();
-			if (result1 == DialogResult.OK)
+			if (formloadfile.ShowDialog() == DialogResult.OK)
 				GenMenuStyleNew();
 		}
 
@@ -2281,7 +2265,7 @@ namespace Cal9
 			switch (e.KeyCode)
 			{
 				case System.Windows.Forms.Keys.Delete :
-					Bc.Image=null;;
+					Bc.Image=null;
 					break;
 				case System.Windows.Forms.Keys.Back :
 					Bbacksp.Image=null;

@@ -251,8 +251,7 @@ namespace displayer
 
             public void readXML(string fileName , int no , ref string line1 , ref string line2)
             {
-                XmlTextReader reader = null;
-                reader = new XmlTextReader(fileName);
+                XmlTextReader reader = new XmlTextReader(fileName);
                 reader.XmlResolver = null;
                 line1="";
                 line2="";
@@ -284,8 +283,7 @@ namespace displayer
             {
                 fileName ="temp/"+fileName;
 
-                XmlTextReader reader = null;
-                reader = new XmlTextReader(fileName);
+                XmlTextReader reader = new XmlTextReader(fileName);
                 reader.XmlResolver = null;
 
                 string s="",t="";

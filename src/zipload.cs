@@ -54,8 +54,7 @@ public MemoryStream read_zip(string zipname,string filename)
 {
   filename="temp/"+filename;
   FileStream fs = File.OpenRead(filename);
-  long size = fs.Length;
-  int intLength = (int)size;
+  int intLength = (int)fs.Length;
   Byte[] buffer = new byte[intLength];
   fs.Read(buffer,0,intLength);
   MemoryStream ms = new MemoryStream();

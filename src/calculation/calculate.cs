@@ -566,7 +566,6 @@ namespace calculation
                         tmp.setreal_fr_disp();
                         break;
                     case "backsp":
-                        Disp.disp_val = Disp.disp_val;
                         str = Disp.disp_val;
                         if (str.TrimStart('-').Length <= 1)
                             str = "0";

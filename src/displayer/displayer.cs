@@ -51,7 +51,6 @@ namespace displayer
             _ForeColorR = Convert.ToInt32(readxml.readXMLskin(filename, "ForeColorR"));
             _ForeColorG = Convert.ToInt32(readxml.readXMLskin(filename, "ForeColorG"));
             _ForeColorB = Convert.ToInt32(readxml.readXMLskin(filename, "ForeColorB"));
-            readxml = null;
 
 
 
